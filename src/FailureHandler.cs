@@ -1,0 +1,7 @@
+namespace ApiClient
+{
+    /// <summary>
+    /// Reports a failed request together with its status reason to the subscriber.
+    /// </summary>
+    public delegate void FailureHandler(object sender, StatusKind reason);
+}

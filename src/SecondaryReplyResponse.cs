@@ -1,0 +1,18 @@
+namespace ApiClient
+{
+    /// <summary>
+    /// Response carrying a StatusResponse reply; Reply stays null until assigned.
+    /// </summary>
+    public class SecondaryReplyResponse : ResponseBase
+    {
+        private StatusResponse reply;
+        public SecondaryReplyResponse(ResultKind g) : base(g)
+        {
+        }
+        public StatusResponse Reply
+        {
+            get { return  reply; }
+            set { reply = value; }
+        }
+    }
+}
