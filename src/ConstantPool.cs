@@ -43,6 +43,30 @@ namespace ApiClient
             return BitConverter.ToInt32(data, offset);
         }
 
+        internal static int GetInt(int offset) => ReadInt32(offset);
+
+        internal static int GetInt32(int offset) => ReadInt32(offset);
+
+        internal static int c0f2394f5fd696e503830a39a02b2894f(int offset) => ReadInt32(offset);
+
+        internal static int Get(int offset) => ReadInt32(offset);
+
+        internal static double GetDouble(int offset) => ReadDouble(offset);
+
+        /// <summary>
+        /// Reads UTF-16 text behind the same 1, 2 or 4 byte length prefix as CopyBytes.
+        /// </summary>
+        internal static string GetString(int offset)
+        {
+            int prefix = (data[offset] & 128) == 0 ? 1 : (data[offset] & 64) == 0 ? 2 : 4;
+            int length = data[offset] & (prefix == 1 ? 127 : 63);
+            for (int n = 1; n < prefix; n++)
+            {
+                length = (length << 8) | data[offset + n];
+            }
+            return Encoding.Unicode.GetString(data, offset + prefix, length);
+        }
+
         internal static long ReadInt64(int offset)
         {
             return BitConverter.ToInt64(data, offset);

@@ -32,6 +32,10 @@ namespace ApiClient
         #endregion
         #region Methods
         
+        internal static String Get(int offset) => GetString(offset);
+
+        internal static String cebdcd28f67bc68e8e7c03483cbdea75f(int offset) => GetString(offset);
+
         /// <summary>
         /// Uses the same 1, 2 or 4 byte length prefix as ConstantPool.CopyBytes. The length counts
         /// bytes, not characters.
