@@ -72,6 +72,19 @@ namespace ApiClient
         Code308 = 308,
         Code309 = 309,
         Code400 = 400,
+        /// <summary>
+        /// Kinds that ProtocolMessage gives to messages the server starts itself; None is an
+        /// unknown one.
+        /// </summary>
+        None = -1,
+        CompletedStatus = 500,
+        ReadSmartCard = 501,
+        ReadCameaCardImage = 502,
+        ReadEngineImage = 503,
+        SetCamaraRobotHeight = 504,
+        StartWork = 505,
+        ReadCardType = 506,
+        ReadCardNo = 507,
     }
     sealed class InstanceHolder402
     {

@@ -8,7 +8,7 @@ namespace ApiClient
     /// <summary>
     /// Asks the platform whether the current one-time-password session is ready.
     /// </summary>
-    public class OtpVerifier : NpSecondaryAuthApi, IReadyChecker
+    public class OtpVerifier : NpSecondaryAuthApi, IReadinessCheck
     {
         public static string LastOtpCode;
 

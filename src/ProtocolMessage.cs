@@ -150,7 +150,7 @@ namespace ApiClient
         }
 
         /// <summary>
-        /// Returns the field at index 3, not index 2, or an empty string when the field count
+        /// Returns the body field of a four-field frame, or an empty string when the field count
         /// differs.
         /// </summary>
         public static string ExtractSecondField(string data)
@@ -158,7 +158,7 @@ namespace ApiClient
             string[] arrayData = data.Split(new[] { Constants.FD }, StringSplitOptions.None);
             if (arrayData.Length != 4)
                 return string.Empty;
-            return arrayData[3];
+            return arrayData[2];
         }
 
         /// <summary>

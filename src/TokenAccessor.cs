@@ -84,7 +84,7 @@ namespace ApiClient
 
 		public bool IsSuccess
 		{
-			get { return this.Result.isSuccessfull; }
+			get { return this.Content.isSuccessfull; }
 		}
 	}
 
@@ -112,7 +112,7 @@ namespace ApiClient
 
 		public DeviceError Error
 		{
-			get { return this.Result; }
+			get { return this.Content; }
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using Gaffeine.Data.Models;
+using NPData = Gaffeine.Data.Models.NPData;
 
 namespace ApiClient
 {
@@ -65,15 +66,6 @@ namespace ApiClient
         Failed = 3,
         Cancelled = 4,
         TimedOut = 5
-    }
-
-    /// <summary>
-    /// Holds one process-wide Connection shared by every caller, since the field is static and has
-    /// no synchronization.
-    /// </summary>
-    internal sealed class ErrorHandlerHolder
-    {
-        internal static Connection Handler;
     }
 
     /// <summary>

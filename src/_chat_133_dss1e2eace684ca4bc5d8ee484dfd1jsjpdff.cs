@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Gaffeine.Data.Models;
+using NPData = Gaffeine.Data.Models.NPData;
 using RestSharp;
 
 namespace ApiClient

@@ -1,0 +1,9 @@
+namespace ApiClient
+{
+    /// <summary>
+    /// Data carried by a successful OperationResult.
+    /// </summary>
+    public class ResultData
+    {
+    }
+}
