@@ -17,7 +17,7 @@ namespace ApiClient
             _apiGate = apiGate;
         }
 
-        protected NpApiClient ApiGate {
+        protected internal NpApiClient ApiGate {
             get { return _apiGate; }
         }
 
@@ -57,19 +57,19 @@ namespace ApiClient
         }
 
         public Task<T> GetAsync<T>(string path, object parameters = null, Action<T> onSuccess = null, Action<ErrorResult> onError = null, ItemCollector collector = null) where T : new() {
-            return SingletonHolder10.GetClient(this).PostAsync<T>(path, parameters, onSuccess, onError, collector);
-        }
-
-        public Task<T> PostAsync<T>(string path, object parameters = null, Action<T> onSuccess = null, Action<ErrorResult> onError = null, ItemCollector collector = null) where T : new() {
             return SingletonHolder10.GetClient(this).GetAsync<T>(path, parameters, onSuccess, onError, collector);
         }
 
+        public Task<T> PostAsync<T>(string path, object parameters = null, Action<T> onSuccess = null, Action<ErrorResult> onError = null, ItemCollector collector = null) where T : new() {
+            return SingletonHolder10.GetClient(this).PostAsync<T>(path, parameters, onSuccess, onError, collector);
+        }
+
         public Task<T> PutAsync<T>(string path, object parameters = null, Action<T> onSuccess = null, Action<ErrorResult> onError = null, ItemCollector collector = null) where T : new() {
-            return SingletonHolder10.GetClient(this).DeleteAsync<T>(path, parameters, onSuccess, onError, collector);
+            return SingletonHolder10.GetClient(this).PutAsync<T>(path, parameters, onSuccess, onError, collector);
         }
 
         public Task<T> DeleteAsync<T>(string path, object parameters = null, Action<T> onSuccess = null, Action<ErrorResult> onError = null, ItemCollector collector = null) where T : new() {
-            return SingletonHolder10.GetClient(this).PutAsync<T>(path, parameters, onSuccess, onError, collector);
+            return SingletonHolder10.GetClient(this).DeleteAsync<T>(path, parameters, onSuccess, onError, collector);
         }
     }
 }

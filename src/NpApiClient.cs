@@ -605,7 +605,7 @@ namespace ApiClient
       where T : new()
     {
       // A new client is created for each request through the factory.
-      IApiClient client = this.WebApiServiceCreator.Create();
+      IApiClient client = this.WebApiServiceCreator.Invoke();
       IRestRequest request = this.CreateRequest(method, resource, parameters);
       // A body is attached only when one is given, so requests without a body send none.
       if (body != null)
@@ -639,7 +639,7 @@ namespace ApiClient
               Message = restResponse != null ? restResponse.ErrorMessage : StringHolder.Text
             };
           ErrorResultContext errorResultContext = new ErrorResultContext(method, resource, this.lastError);
-          await this.ErrorHandler.HandleAsync(errorResultContext);
+          await this.ErrorHandler.Handle(errorResultContext);
           onError?.Invoke(this.lastError);
           return default(T);
         }

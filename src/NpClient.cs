@@ -123,7 +123,7 @@ namespace ApiClient
 
             // The resource is set again after the parameters are added.
             j.Resource = h;
-            j.CookieContainer = _cookies;
+            j.JsonSerializer = _cookies;
             return j;
         }
     }

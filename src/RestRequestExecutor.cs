@@ -1,3 +1,4 @@
+using NCLog;
 using RestSharp;
 using System;
 using System.Net;

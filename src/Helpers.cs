@@ -1,0 +1,82 @@
+namespace ApiClient
+{
+#nullable disable
+/// <summary>
+/// Small helpers that the library calls by these names, in the one-line style of __.cs: each does
+/// exactly what its call sites hand it and expect back.
+/// </summary>
+internal sealed class AgreementDate{internal static System.DateTime GetStartMoment(){return System.DateTime.UtcNow;}}
+internal sealed class AttributeNameReader{internal static string c48f3e9887206447fafd5fd13106d1d0c(System.Xml.XmlElement element){return element.Name;}}
+internal sealed class AttributeNameComparer{internal static bool Matches(string text,Gaffeine.Data.Models.NcStreamer.StreamingPlatform platform){return string.Equals(text,platform.ToString(),System.StringComparison.OrdinalIgnoreCase);}}
+internal sealed class SingletonHolder034{internal static bool c47dc36c3ef840496a5f5c268b6bdd157(string left,string right){return left!=right;}}
+internal sealed class SingletonHolder34{internal static System.Exception c47dc36c3ef840496a5f5c268b6bdd157(string message){return new System.Exception(message);}}
+internal sealed class InstanceHolder892{internal static string c48f3e9887206447fafd5fd13106d1d0c(System.Xml.XmlElement element,string name){return element.GetAttribute(name);}}
+internal sealed class InstanceHolder572{internal static System.Xml.XmlNode c48f3e9887206447fafd5fd13106d1d0c(System.Xml.XmlElement element,string name){return element.SelectSingleNode(name);}}
+internal sealed class ValueReader{internal static string c48f3e9887206447fafd5fd13106d1d0c(System.Xml.XmlNode node){return node.InnerText;}}
+internal sealed class InstanceHolder1262{internal static void c47dc36c3ef840496a5f5c268b6bdd157(SignUpContext context,string value){context.SignUpSession=value;}}
+internal sealed class InstanceHolder62{internal static void c47dc36c3ef840496a5f5c268b6bdd157(SignUpContext context,string value){context.LoginName=value;}}
+internal sealed class InstanceHolder86{internal static void c47dc36c3ef840496a5f5c268b6bdd157(SignUpContext context,string value){context.AuthProviderCode=value;}}
+internal sealed class EnumTryParser{internal static bool InvokeStatic(string text,out int result){return int.TryParse(text,out result);}}
+internal sealed class ErrorMessages{internal static string GetMessage(Gaffeine.Data.Models.NPData.ErrorResult error){return error==null?null:error.Message;}}
+internal sealed class CloudEntry{internal static NCLog.Logger GetInstance(){return NCLog.Logger.Instance;}}
+internal sealed class Logger2{internal static NCLog.Logger Instance{get{return NCLog.Logger.Instance;}}}
+internal sealed class LogHelper{internal static NCLog.Logger DefaultRepository{get{return NCLog.Logger.Instance;}}internal static void Error(NCLog.Logger repository,string message){repository.Error(message);}}
+/// <summary>
+/// Base64 with the URL alphabet and no padding, as JSON web tokens write it.
+/// </summary>
+internal sealed class Base64Url{internal static string Encode(string text){return Encode(System.Text.Encoding.UTF8.GetBytes(text));}internal static string Encode(byte[] data){return System.Convert.ToBase64String(data).TrimEnd('=').Replace('+','-').Replace('/','_');}}
+internal sealed class ContentTypeSetter{internal static void Call(CookieJar serializer,string contentType){serializer.ContentType=contentType;}}
+internal sealed class DefaultHolder16{internal static void Invoke(Newtonsoft.Json.JsonSerializer serializer,Newtonsoft.Json.Serialization.IContractResolver resolver){serializer.ContractResolver=resolver;}}
+internal sealed class InstanceHolder099{internal static void Invoke(Newtonsoft.Json.JsonSerializer serializer,Newtonsoft.Json.NullValueHandling handling){serializer.NullValueHandling=handling;}}
+internal sealed class InstanceHolder104{internal static System.IO.StringWriter Call(){return new System.IO.StringWriter();}}
+internal sealed class JsonTextWriterFactory{internal static Newtonsoft.Json.JsonTextWriter Call(System.IO.TextWriter writer){return new Newtonsoft.Json.JsonTextWriter(writer);}}
+internal sealed class SingletonHolder023{internal static void Invoke(Newtonsoft.Json.JsonTextWriter writer,Newtonsoft.Json.Formatting formatting){writer.Formatting=formatting;}}
+internal sealed class QuoteCharSetter{internal static void Invoke(Newtonsoft.Json.JsonTextWriter writer,char quote){writer.QuoteChar=quote;}}
+internal sealed class DefaultHolder17{internal static void Invoke(Newtonsoft.Json.JsonSerializer serializer,Newtonsoft.Json.JsonWriter writer,object value){serializer.Serialize(writer,value);}}
+internal sealed class DefaultHolder20{internal static string Invoke(object value){return value.ToString();}internal static string Call(object value){return value.ToString();}}
+internal sealed class InstanceHolder692{internal static void Invoke(System.IDisposable value){value.Dispose();}internal static void c48f3e9887206447fafd5fd13106d1d0c(System.IDisposable value){value.Dispose();}}
+internal sealed class DefaultHolder24{internal static string GetValue(Gaffeine.Data.Models.NPData.LoginResult result){return result.UserId;}}
+internal sealed class SingletonHolder10{internal static NpApiClient GetClient(ApiClientWrapper wrapper){return wrapper.ApiGate;}}
+internal sealed class InstanceHolder109{internal static string GetValue(NpApiClient client){return client.GetLastLoginResult().Token;}}
+internal sealed class InstanceHolder0710{internal static string Call(string format,object value){return string.Format(format,value);}}
+internal sealed class InstanceHolder1002{internal static System.Xml.XmlWriterSettings c47dc36c3ef840496a5f5c268b6bdd157(){return new System.Xml.XmlWriterSettings();}}
+internal sealed class InstanceHolder76{internal static void c48f3e9887206447fafd5fd13106d1d0c(System.Xml.XmlWriterSettings settings,bool omit){settings.OmitXmlDeclaration=omit;}}
+internal sealed class InstanceHolder136{internal static System.IO.MemoryStream c47dc36c3ef840496a5f5c268b6bdd157(){return new System.IO.MemoryStream();}}
+internal sealed class InstanceHolder70{internal static System.Xml.Serialization.XmlSerializerNamespaces c47dc36c3ef840496a5f5c268b6bdd157(System.Xml.XmlQualifiedName[] names){return new System.Xml.Serialization.XmlSerializerNamespaces(names);}}
+internal sealed class InstanceHolder142{internal static System.Type c47dc36c3ef840496a5f5c268b6bdd157(object value){return value.GetType();}}
+internal sealed class DefaultHolder30{internal static void c48f3e9887206447fafd5fd13106d1d0c(System.Xml.Serialization.XmlSerializer serializer,System.Xml.XmlWriter writer,object value,System.Xml.Serialization.XmlSerializerNamespaces namespaces){serializer.Serialize(writer,value,namespaces);}}
+internal sealed class DefaultHolder33{internal static byte[] Invoke(System.IO.MemoryStream stream){return stream.ToArray();}internal static byte[] c48f3e9887206447fafd5fd13106d1d0c(System.IO.MemoryStream stream){return stream.ToArray();}}
+internal sealed class InstanceHolder1023{internal static System.Text.Encoding InvokeStatic(){return System.Text.Encoding.UTF8;}internal static System.Text.Encoding c47dc36c3ef840496a5f5c268b6bdd157(){return System.Text.Encoding.UTF8;}}
+internal sealed class SingletonHolder002{internal static string Invoke(System.Text.Encoding encoding,byte[] data){return encoding.GetString(data);}internal static string c48f3e9887206447fafd5fd13106d1d0c(System.Text.Encoding encoding,byte[] data){return encoding.GetString(data);}}
+internal sealed class DefaultHolder58{internal static string c48f3e9887206447fafd5fd13106d1d0c(string text,int start){return text.Substring(start);}}
+internal sealed class InstanceHolder1252{internal static string Call(string first,string second){return first+second;}internal static string c47dc36c3ef840496a5f5c268b6bdd157(string first,string second){return first+second;}}
+internal sealed class SharedInstanceHolder{internal static void c47dc36c3ef840496a5f5c268b6bdd157(object value){System.GC.SuppressFinalize(value);}}
+internal sealed class InstanceHolder1242{internal static void c47dc36c3ef840496a5f5c268b6bdd157(System.Array array,int index,int length){System.Array.Clear(array,index,length);}}
+internal sealed class SingletonHolder030{internal static void c47dc36c3ef840496a5f5c268b6bdd157(SrpClientState state,byte[] value){state.PasswordHash=value;}}
+internal sealed class SingletonHolder35{internal static void c47dc36c3ef840496a5f5c268b6bdd157(SrpClientState state,byte[] value){state.RandomKey=value;}}
+internal sealed class SingletonHolder02{internal static void c47dc36c3ef840496a5f5c268b6bdd157(SrpClientState state,byte[] value){state.SessionKey=value;}}
+internal sealed class InstanceHolder82{internal static int Call(string text){return text.Length;}internal static int Invoke(string text){return text.Length;}}
+internal sealed class InstanceHolder111{internal static char Call(string text,int index){return text[index];}}
+internal sealed class InstanceHolder782{internal static void Invoke(ClientConfig config,bool value){config.LoggingEnabled=value;}}
+internal sealed class InstanceHolder275{internal static void Invoke(ClientConfig config,ProcessingStage value){config.LastLoggedInAuthProviderCode=value;}}
+internal sealed class InstanceHolder075{internal static void Invoke(ClientConfig config,double value){config.ChannelPingTimeIntervalSeconds=value;}}
+internal sealed class InstanceHolder050{internal static void Invoke(ClientConfig config,double value){config.ChannelPingTimeoutSeconds=value;}}
+internal sealed class InstanceHolder383{internal static void Invoke(ClientConfig config,bool value){config.IsInitialized=value;}}
+internal sealed class InstanceHolder132{internal static double Call(IChannelHeartbeatOptions options){return options.ChannelPingTimeIntervalSeconds;}}
+internal sealed class InstanceHolder922{internal static double Call(IChannelHeartbeatOptions options){return options.ChannelPingTimeoutSeconds;}}
+internal sealed class InstanceHolder78{internal static NCLog.Logger Invoke(){return NCLog.Logger.Instance;}internal static NCLog.Logger Call(){return NCLog.Logger.Instance;}}
+internal sealed class InstanceHolder172{internal static void Call(NCLog.Logger logger,string message){logger.Error(message);}internal static void Invoke(NCLog.Logger logger,string message){logger.Error(message);}}
+internal sealed class InstanceHolder41{internal static System.Threading.Tasks.Task Invoke(){return System.Threading.Tasks.Task.FromResult(0);}}
+internal sealed class InstanceHolder1213{internal static void Invoke(NCLog.Logger logger,System.Exception exception){logger.Error(exception);}}
+#nullable restore
+}
+namespace ApiClient
+{
+#nullable disable
+/// <summary>
+/// Builds the bodies of the connection's requests. FormatIndexed is the body of a message derived
+/// from another one: an error element with the given code and text.
+/// </summary>
+internal sealed class TextFormatter{internal static string FormatIndexed(int index,string text){return new System.Xml.Linq.XElement("Error",new System.Xml.Linq.XAttribute("code",index),text).ToString(System.Xml.Linq.SaveOptions.DisableFormatting);}}
+#nullable restore
+}
