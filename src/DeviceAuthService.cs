@@ -29,6 +29,13 @@ namespace ApiClient
             LogEntryProxy.Invoke(deviceAuthProvider, new System.EventHandler<NcDeviceNet.LogEntryEventArgs>(OnProviderLog));
         }
         /// <summary>
+        /// Options handed to the provider: the application id of the client.
+        /// </summary>
+        private string ProviderOptions
+        {
+            get { return ApiGate.AppId; }
+        }
+        /// <summary>
         /// Event для логов
         /// </summary>
         private void OnProviderLog(object sender, NcDeviceNet.LogEntryEventArgs e)
@@ -54,7 +61,7 @@ namespace ApiClient
         {
             get
             {
-                return (GARVEDOR.Sdk.Core.NCPlatformErrorCodes)ErrorCodeProxy.Invoke(LastErrorCode);
+                return (GARVEDOR.Sdk.Core.NCPlatformErrorCodes)ErrorCodeProxy.Invoke(LastError);
             }
         }
         public string DeviceId
@@ -154,7 +161,7 @@ namespace ApiClient
             {
                 // The challenge is produced locally for the current user. An empty challenge ends
                 // the call before any request is sent.
-                string challenge = SingletonHolder080.Invoke(deviceAuthProvider, UserId);
+                string challenge = SingletonHolder080.Invoke(deviceAuthProvider, LoginId);
                 if (InstanceHolder1162.Call(challenge))
                 {
                     return ConstantPool.GetInt(7244) != 0;
@@ -222,7 +229,7 @@ namespace ApiClient
         private System.Threading.Tasks.Task<Gaffeine.Data.Models.NPData.DeviceAuth.AuthenticateDeviceFinishResult> FinishAuthenticateAsync(string deviceId, System.Collections.Generic.IEnumerable<NcDeviceNet.Signature> signatures)
         {
             Gaffeine.Data.Models.NPData.DeviceAuth.AuthenticateDeviceFinishRequest finishRequest = AuthFinishRequestFactory.Call();
-            AuthFinishUserProxy.Invoke(finishRequest, UserId);
+            AuthFinishUserProxy.Invoke(finishRequest, LoginId);
             InstanceHolder17.Invoke(finishRequest, System.Linq.Enumerable.Select<NcDeviceNet.Signature, Gaffeine.Data.Models.NPData.DeviceAuth.SignatureRequest>(signatures, delegate (NcDeviceNet.Signature signature)
             {
                 Gaffeine.Data.Models.NPData.DeviceAuth.SignatureRequest result = InstanceHolder192.Call();

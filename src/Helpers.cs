@@ -80,3 +80,58 @@ namespace ApiClient
 internal sealed class TextFormatter{internal static string FormatIndexed(int index,string text){return new System.Xml.Linq.XElement("Error",new System.Xml.Linq.XAttribute("code",index),text).ToString(System.Xml.Linq.SaveOptions.DisableFormatting);}}
 #nullable restore
 }
+namespace ApiClient
+{
+#nullable disable
+/// <summary>
+/// Helpers of DeviceAuthService: the device key provider's members, the fields of the device
+/// requests and replies, and the error setters of DeviceStatus.
+/// </summary>
+internal sealed class InstanceHolder872{internal static void Invoke(NcDeviceNet.IDeviceAuthProvider provider,string options){provider.SetOptions(options);}}
+internal sealed class LogEntryProxy{internal static void Invoke(NcDeviceNet.IDeviceAuthProvider provider,System.EventHandler<NcDeviceNet.LogEntryEventArgs> handler){provider.LogEntry+=handler;}}
+internal sealed class InstanceHolder66{internal static string Invoke(NcDeviceNet.LogEntryEventArgs e){return e.Message;}}
+internal sealed class LogWriteProxy{internal static void Invoke(NCLog.Logger logger,string message){logger.Debug(message);}}
+internal sealed class InstanceHolder262{internal static NcDeviceNet.DeviceAuthErrorCode Invoke(NcDeviceNet.IDeviceAuthProvider provider){return provider.LastError;}}
+internal sealed class ErrorCodeProxy{internal static int Invoke(Gaffeine.Data.Models.NPData.ErrorResult error){return error.Result;}}
+internal sealed class StatusResultFactory{internal static Gaffeine.Data.Models.NPData.DeviceAuth.DeviceAuthStatusResult Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.DeviceAuthStatusResult();}}
+internal sealed class ExceptionFactory{internal static System.ArgumentNullException Call(string name){return new System.ArgumentNullException(name);}}
+internal sealed class InstanceHolder043{internal static Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest();}}
+internal sealed class DefaultHolder25{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest request,string registrationId){request.RegistrationId=registrationId;}}
+internal sealed class SingletonHolder082{internal static string Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartResult result){return result.RegistrationId;}}
+internal sealed class InstanceHolder02{internal static string Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartResult result){return result.Challenge;}}
+internal sealed class SingletonHolder091{internal static System.Collections.Generic.IEnumerable<int> Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartResult result){return result.SignatureIds;}}
+internal sealed class InstanceHolder24{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest request,string deviceName){request.DeviceName=deviceName;}}
+internal sealed class InstanceHolderBase{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest request,System.Collections.Generic.IEnumerable<Gaffeine.Data.Models.NPData.DeviceAuth.SignatureRequest> signatures){request.Signatures=signatures;}}
+internal sealed class RegisterFinishIdProxy{internal static string Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest request){return request.RegistrationId;}}
+internal sealed class InstanceHolder192{internal static Gaffeine.Data.Models.NPData.DeviceAuth.SignatureRequest Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.SignatureRequest();}}
+internal sealed class InstanceHolder08{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.SignatureRequest request,int id){request.Id=id;}}
+internal sealed class SignatureBlockProxy{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.SignatureRequest request,string block){request.Block=block;}}
+internal sealed class InstanceHolder1162{internal static bool Call(string text){return string.IsNullOrEmpty(text);}internal static bool Invoke(string text){return string.IsNullOrEmpty(text);}internal static bool InvokeStatic(string text){return string.IsNullOrEmpty(text);}}
+internal sealed class SignatureIdsProxy{internal static System.Collections.Generic.IEnumerable<int> Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.AuthenticateDeviceStartResult result){return result.SignatureIds;}}
+internal sealed class SingletonHolder040{internal static string Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.AuthenticateDeviceStartResult result){return result.Challenge;}}
+internal sealed class AuthSignProxy{internal static System.Collections.Generic.IEnumerable<NcDeviceNet.Signature> Invoke(NcDeviceNet.IDeviceAuthProvider provider,string challenge,System.Collections.Generic.IEnumerable<int> ids){return provider.SignAuthenticate(challenge,ids);}}
+internal sealed class InstanceHolder127{internal static System.Collections.Generic.IEnumerable<NcDeviceNet.Signature> Invoke(NcDeviceNet.IDeviceAuthProvider provider,string registrationId,string challenge,System.Collections.Generic.IEnumerable<int> ids){return provider.SignRegister(registrationId,challenge,ids);}}
+internal sealed class InstanceHolder74{internal static bool Invoke(NcDeviceNet.IDeviceAuthProvider provider){return provider.Commit();}}
+internal sealed class DefaultHolder42{internal static string Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.AuthenticateDeviceFinishResult result){return result.Token;}}
+internal sealed class SingletonHolder080{internal static string Invoke(NcDeviceNet.IDeviceAuthProvider provider,string userId){return provider.CreateChallenge(userId);}}
+internal sealed class InstanceHolder1292{internal static Gaffeine.Data.Models.NPData.DeviceAuth.DeviceFingerRequest Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.DeviceFingerRequest();}}
+internal sealed class DefaultHolder43{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.DeviceFingerRequest request,string challenge){request.Challenge=challenge;}}
+internal sealed class FingerValueProxy{internal static string Invoke(Gaffeine.Data.Models.NPData.DeviceFingerResult result){return result.Value;}}
+internal sealed class DefaultHolder62{internal static bool Invoke(NcDeviceNet.IDeviceAuthProvider provider,string value){return provider.VerifyFinger(value);}}
+internal sealed class InstanceHolder031{internal static void Invoke(NcDeviceNet.IDeviceAuthProvider provider){provider.Reset();}}
+internal sealed class StatusErrorProxy{internal static DeviceError Invoke(DeviceStatus status){return status.Content;}}
+internal sealed class InstanceHolder37{internal static void Invoke(DeviceError error,NcDeviceNet.DeviceAuthErrorCode code){error.ModuleErrorCode=code;}}
+internal sealed class PlatformErrorSetProxy{internal static void Invoke(DeviceError error,GARVEDOR.Sdk.Core.NCPlatformErrorCodes code){error.NPErrorCode=code;}}
+internal sealed class InstanceHolder982{internal static System.Collections.Generic.IEnumerable<Gaffeine.Data.Models.NPData.DeviceAuth.DeviceAuthStatusItem> Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.DeviceAuthStatusResult result){return result.Devices;}}
+internal sealed class SingletonHolder047{internal static string Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.DeviceAuthStatusItem item){return item.DeviceId;}}
+internal sealed class InstanceHolder72{internal static System.Globalization.CultureInfo Call(){return System.Globalization.CultureInfo.InvariantCulture;}}
+internal sealed class SingletonHolder079{internal static int Call(string left,string right,System.Globalization.CultureInfo culture,System.Globalization.CompareOptions options){return string.Compare(left,right,culture,options);}}
+internal sealed class AuthFinishRequestFactory{internal static Gaffeine.Data.Models.NPData.DeviceAuth.AuthenticateDeviceFinishRequest Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.AuthenticateDeviceFinishRequest();}}
+internal sealed class AuthFinishUserProxy{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.AuthenticateDeviceFinishRequest request,string userId){request.UserId=userId;}}
+internal sealed class InstanceHolder17{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.AuthenticateDeviceFinishRequest request,System.Collections.Generic.IEnumerable<Gaffeine.Data.Models.NPData.DeviceAuth.SignatureRequest> signatures){request.Signatures=signatures;}}
+internal sealed class InstanceHolder026{internal static bool Invoke(NcDeviceNet.IDeviceAuthProvider provider,ref string deviceId){return provider.TryGetDeviceId(ref deviceId);}}
+internal sealed class RegisterStartRequestFactory{internal static Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartRequest Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartRequest();}}
+internal sealed class DeviceTypeProxy{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartRequest request,Gaffeine.Data.Models.NPData.DeviceAuth.DeviceType type){request.DeviceType=type;}}
+internal sealed class DefaultHolder04{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartRequest request,string publicKey){request.PublicKey=publicKey;}}
+#nullable restore
+}
