@@ -41,7 +41,7 @@ internal sealed class InstanceHolder109{internal static string GetValue(NpApiCli
 internal sealed class InstanceHolder0710{internal static string Call(string format,object value){return string.Format(format,value);}}
 internal sealed class InstanceHolder1002{internal static System.Xml.XmlWriterSettings c47dc36c3ef840496a5f5c268b6bdd157(){return new System.Xml.XmlWriterSettings();}}
 internal sealed class InstanceHolder76{internal static void c48f3e9887206447fafd5fd13106d1d0c(System.Xml.XmlWriterSettings settings,bool omit){settings.OmitXmlDeclaration=omit;}}
-internal sealed class InstanceHolder136{internal static System.IO.MemoryStream c47dc36c3ef840496a5f5c268b6bdd157(){return new System.IO.MemoryStream();}}
+internal sealed class InstanceHolder136{internal static System.IO.MemoryStream c47dc36c3ef840496a5f5c268b6bdd157(){return new System.IO.MemoryStream();}internal static System.IO.MemoryStream InvokeStatic(){return new System.IO.MemoryStream();}}
 internal sealed class InstanceHolder70{internal static System.Xml.Serialization.XmlSerializerNamespaces c47dc36c3ef840496a5f5c268b6bdd157(System.Xml.XmlQualifiedName[] names){return new System.Xml.Serialization.XmlSerializerNamespaces(names);}}
 internal sealed class InstanceHolder142{internal static System.Type c47dc36c3ef840496a5f5c268b6bdd157(object value){return value.GetType();}}
 internal sealed class DefaultHolder30{internal static void c48f3e9887206447fafd5fd13106d1d0c(System.Xml.Serialization.XmlSerializer serializer,System.Xml.XmlWriter writer,object value,System.Xml.Serialization.XmlSerializerNamespaces namespaces){serializer.Serialize(writer,value,namespaces);}}
@@ -64,7 +64,7 @@ internal sealed class InstanceHolder050{internal static void Invoke(ClientConfig
 internal sealed class InstanceHolder383{internal static void Invoke(ClientConfig config,bool value){config.IsInitialized=value;}}
 internal sealed class InstanceHolder132{internal static double Call(IChannelHeartbeatOptions options){return options.ChannelPingTimeIntervalSeconds;}}
 internal sealed class InstanceHolder922{internal static double Call(IChannelHeartbeatOptions options){return options.ChannelPingTimeoutSeconds;}}
-internal sealed class InstanceHolder78{internal static NCLog.Logger Invoke(){return NCLog.Logger.Instance;}internal static NCLog.Logger Call(){return NCLog.Logger.Instance;}}
+internal sealed class InstanceHolder78{internal static NCLog.Logger Invoke(){return NCLog.Logger.Instance;}internal static NCLog.Logger Call(){return NCLog.Logger.Instance;}internal static NCLog.Logger InvokeStatic(){return NCLog.Logger.Instance;}}
 internal sealed class InstanceHolder172{internal static void Call(NCLog.Logger logger,string message){logger.Error(message);}internal static void Invoke(NCLog.Logger logger,string message){logger.Error(message);}}
 internal sealed class InstanceHolder41{internal static System.Threading.Tasks.Task Invoke(){return System.Threading.Tasks.Task.FromResult(0);}}
 internal sealed class InstanceHolder1213{internal static void Invoke(NCLog.Logger logger,System.Exception exception){logger.Error(exception);}}
@@ -94,7 +94,7 @@ internal sealed class LogWriteProxy{internal static void Invoke(NCLog.Logger log
 internal sealed class InstanceHolder262{internal static NcDeviceNet.DeviceAuthErrorCode Invoke(NcDeviceNet.IDeviceAuthProvider provider){return provider.LastError;}}
 internal sealed class ErrorCodeProxy{internal static int Invoke(Gaffeine.Data.Models.NPData.ErrorResult error){return error.Result;}}
 internal sealed class StatusResultFactory{internal static Gaffeine.Data.Models.NPData.DeviceAuth.DeviceAuthStatusResult Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.DeviceAuthStatusResult();}}
-internal sealed class ExceptionFactory{internal static System.ArgumentNullException Call(string name){return new System.ArgumentNullException(name);}}
+internal sealed class ExceptionFactory{internal static System.ArgumentNullException Call(string name){return new System.ArgumentNullException(name);}internal static System.ArgumentNullException InvokeStatic(string name){return new System.ArgumentNullException(name);}}
 internal sealed class InstanceHolder043{internal static Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest();}}
 internal sealed class DefaultHolder25{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest request,string registrationId){request.RegistrationId=registrationId;}}
 internal sealed class SingletonHolder082{internal static string Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartResult result){return result.RegistrationId;}}
@@ -133,5 +133,63 @@ internal sealed class InstanceHolder026{internal static bool Invoke(NcDeviceNet.
 internal sealed class RegisterStartRequestFactory{internal static Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartRequest Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartRequest();}}
 internal sealed class DeviceTypeProxy{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartRequest request,Gaffeine.Data.Models.NPData.DeviceAuth.DeviceType type){request.DeviceType=type;}}
 internal sealed class DefaultHolder04{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartRequest request,string publicKey){request.PublicKey=publicKey;}}
+#nullable restore
+}
+namespace ApiClient
+{
+#nullable disable
+/// <summary>
+/// Helpers of GuidConverter, NetworkHelper and KeyValidator: text, hex and address operations.
+/// </summary>
+internal sealed class DefaultHolder31{internal static string Invoke(string text,string oldValue,string newValue){return text.Replace(oldValue,newValue);}}
+internal sealed class SingletonHolder011{internal static string Call(byte[] bytes){return System.BitConverter.ToString(bytes);}}
+internal sealed class SingletonHolder016{internal static string Invoke(string text,int start,int length){return text.Substring(start,length);}}
+internal sealed class HexStringNormalizer{internal static string Invoke(string text){return text.ToLowerInvariant();}}
+internal sealed class IndexRangeFactory{internal static System.Collections.Generic.IEnumerable<int> Call(int start,int count){return System.Linq.Enumerable.Range(start,count);}}
+internal sealed class HexByteParser{internal static byte Call(string text,int fromBase){return System.Convert.ToByte(text,fromBase);}}
+internal sealed class InstanceHolder632{internal static GuidConverter.CachedPredicates Call(){return new GuidConverter.CachedPredicates();}}
+internal sealed class SingletonHolder48{internal static NetworkHelper.CachedPredicates Call(){return new NetworkHelper.CachedPredicates();}}
+internal sealed class InstanceHolder99{internal static string Call(){return System.Net.Dns.GetHostName();}}
+internal sealed class SingletonHolder15{internal static System.Net.IPHostEntry Call(string host){return System.Net.Dns.GetHostEntry(host);}}
+internal sealed class InstanceHolder97{internal static System.Net.IPAddress[] Invoke(System.Net.IPHostEntry entry){return entry.AddressList;}}
+internal sealed class SingletonHolder106{internal static System.Net.Sockets.Socket Call(System.Net.Sockets.AddressFamily family,System.Net.Sockets.SocketType type,System.Net.Sockets.ProtocolType protocol){return new System.Net.Sockets.Socket(family,type,protocol);}}
+internal sealed class InstanceHolder95{internal static void Invoke(System.Net.Sockets.Socket socket,string host,int port){socket.Connect(host,port);}}
+internal sealed class InstanceHolder59{internal static System.Net.EndPoint Invoke(System.Net.Sockets.Socket socket){return socket.LocalEndPoint;}}
+internal sealed class EndPointAddressReader{internal static System.Net.IPAddress Invoke(System.Net.IPEndPoint endPoint){return endPoint.Address;}}
+internal sealed class InstanceHolder29{internal static bool Call(string host,ref System.Net.IPAddress address){return System.Net.IPAddress.TryParse(host,out address);}}
+internal sealed class AddressFamilyReader{internal static System.Net.Sockets.AddressFamily Invoke(System.Net.IPAddress address){return address.AddressFamily;}}
+internal sealed class SingletonHolder044{internal static bool InvokeStatic(string text,string pattern){return System.Text.RegularExpressions.Regex.IsMatch(text,pattern);}}
+#nullable restore
+}
+namespace ApiClient
+{
+#nullable disable
+/// <summary>
+/// Helpers of CryptoHelper: the settings and transforms of Rijndael and RSA, and the byte and
+/// Base64 conversions around them.
+/// </summary>
+internal sealed class InstanceHolder007{internal static System.Security.Cryptography.RijndaelManaged InvokeStatic(){return new System.Security.Cryptography.RijndaelManaged();}}
+internal sealed class DefaultHolder29{internal static void Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm,int keySize){algorithm.KeySize=keySize;}}
+internal sealed class InstanceHolder38{internal static void Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm,int blockSize){algorithm.BlockSize=blockSize;}}
+internal sealed class RijndaelCipherMode{internal static void Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm,System.Security.Cryptography.CipherMode mode){algorithm.Mode=mode;}}
+internal sealed class RijndaelPaddingMode{internal static void Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm,System.Security.Cryptography.PaddingMode padding){algorithm.Padding=padding;}}
+internal sealed class RijndaelIvBytes{internal static void Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm,byte[] iv){algorithm.IV=iv;}}
+internal sealed class RijndaelIvGetter{internal static byte[] Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm){return algorithm.IV;}}
+internal sealed class SingletonHolder020{internal static void Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm){algorithm.GenerateKey();}}
+internal sealed class DefaultHolder10{internal static void Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm,byte[] key){algorithm.Key=key;}}
+internal sealed class InstanceHolder382{internal static byte[] Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm){return algorithm.Key;}}
+internal sealed class InstanceHolder702{internal static System.Security.Cryptography.ICryptoTransform Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm,byte[] key,byte[] iv){return algorithm.CreateDecryptor(key,iv);}}
+internal sealed class EncryptorFactory{internal static System.Security.Cryptography.ICryptoTransform Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm){return algorithm.CreateEncryptor();}}
+internal sealed class DecryptorFactory{internal static System.Security.Cryptography.ICryptoTransform Invoke(System.Security.Cryptography.SymmetricAlgorithm algorithm){return algorithm.CreateDecryptor();}}
+internal sealed class InstanceHolder028{internal static System.Security.Cryptography.CryptoStream InvokeStatic(System.IO.Stream stream,System.Security.Cryptography.ICryptoTransform transform,System.Security.Cryptography.CryptoStreamMode mode){return new System.Security.Cryptography.CryptoStream(stream,transform,mode);}}
+internal sealed class InstanceHolder027{internal static void Invoke(System.IO.Stream stream,byte[] buffer,int offset,int count){stream.Write(buffer,offset,count);}}
+internal sealed class SingletonHolder048{internal static byte[] Invoke(System.Security.Cryptography.ICryptoTransform transform,byte[] buffer,int offset,int count){return transform.TransformFinalBlock(buffer,offset,count);}}
+internal sealed class InstanceHolder04{internal static void InvokeStatic(byte[] source,byte[] target,int length){System.Array.Copy(source,target,length);}}
+internal sealed class Base64Encoder{internal static string InvokeStatic(byte[] data){return System.Convert.ToBase64String(data);}internal static string c47dc36c3ef840496a5f5c268b6bdd157(byte[] data){return System.Convert.ToBase64String(data);}}
+internal sealed class DefaultHolder52{internal static byte[] Invoke(System.Text.Encoding encoding,string text){return encoding.GetBytes(text);}internal static byte[] c48f3e9887206447fafd5fd13106d1d0c(System.Text.Encoding encoding,string text){return encoding.GetBytes(text);}}
+internal sealed class SingletonHolder27{internal static byte[] InvokeStatic(string text){return System.Text.Encoding.UTF8.GetBytes(text);}}
+internal sealed class RsaProviderFactory{internal static System.Security.Cryptography.RSACryptoServiceProvider InvokeStatic(int keySize){return new System.Security.Cryptography.RSACryptoServiceProvider(keySize);}}
+internal sealed class DefaultHolder48{internal static void Invoke(System.Security.Cryptography.RSA rsa,string xml){rsa.FromXmlString(xml);}}
+internal sealed class InstanceHolder003{internal static byte[] Invoke(System.Security.Cryptography.RSACryptoServiceProvider rsa,byte[] data,bool oaep){return rsa.Encrypt(data,oaep);}}
 #nullable restore
 }
