@@ -19,7 +19,7 @@ internal sealed class InstanceHolder86{internal static void c47dc36c3ef840496a5f
 internal sealed class EnumTryParser{internal static bool InvokeStatic(string text,out int result){return int.TryParse(text,out result);}}
 internal sealed class ErrorMessages{internal static string GetMessage(Gaffeine.Data.Models.NPData.ErrorResult error){return error==null?null:error.Message;}}
 internal sealed class CloudEntry{internal static NCLog.Logger GetInstance(){return NCLog.Logger.Instance;}}
-internal sealed class Logger2{internal static NCLog.Logger Instance{get{return NCLog.Logger.Instance;}}}
+internal sealed class Logger2{internal static NCLog.Logger Instance{get{return NCLog.Logger.Instance;}}internal static void Invoke(NCLog.Logger logger,string message){logger.Warn(message);}}
 internal sealed class LogHelper{internal static NCLog.Logger DefaultRepository{get{return NCLog.Logger.Instance;}}internal static void Error(NCLog.Logger repository,string message){repository.Error(message);}}
 /// <summary>
 /// Base64 with the URL alphabet and no padding, as JSON web tokens write it.
@@ -191,5 +191,51 @@ internal sealed class SingletonHolder27{internal static byte[] InvokeStatic(stri
 internal sealed class RsaProviderFactory{internal static System.Security.Cryptography.RSACryptoServiceProvider InvokeStatic(int keySize){return new System.Security.Cryptography.RSACryptoServiceProvider(keySize);}}
 internal sealed class DefaultHolder48{internal static void Invoke(System.Security.Cryptography.RSA rsa,string xml){rsa.FromXmlString(xml);}}
 internal sealed class InstanceHolder003{internal static byte[] Invoke(System.Security.Cryptography.RSACryptoServiceProvider rsa,byte[] data,bool oaep){return rsa.Encrypt(data,oaep);}}
+#nullable restore
+}
+namespace ApiClient
+{
+#nullable disable
+/// <summary>
+/// Helpers of AuthClient and StreamingClient: RestSharp requests and replies, the login reply's
+/// token, the streamer settings' fields, and text joins.
+/// </summary>
+internal sealed class InstanceHolder085{internal static void c48f3e9887206447fafd5fd13106d1d0c(RestSharp.IRestRequest request,string resource){request.Resource=resource;}}
+internal sealed class DefaultHolder40{internal static void Invoke(RestSharp.IRestRequest request,string name,string value){request.AddHeader(name,value);}internal static void c48f3e9887206447fafd5fd13106d1d0c(RestSharp.IRestRequest request,string name,string value){request.AddHeader(name,value);}}
+internal sealed class InstanceHolder762{internal static void Invoke(RestSharp.IRestRequest request,string name,string value){request.AddParameter(name,value);}internal static void c48f3e9887206447fafd5fd13106d1d0c(RestSharp.IRestRequest request,string name,string value){request.AddParameter(name,value);}}
+internal sealed class InstanceHolder1233{internal static void c48f3e9887206447fafd5fd13106d1d0c(RestSharp.IRestRequest request,object body){request.AddJsonBody(body);}}
+internal sealed class RequestMethodSetter{internal static void Invoke(RestSharp.IRestRequest request,RestSharp.Method method){request.Method=method;}internal static void c48f3e9887206447fafd5fd13106d1d0c(RestSharp.IRestRequest request,RestSharp.Method method){request.Method=method;}}
+internal sealed class RestRequestFactory{internal static RestSharp.RestRequest Call(string resource){return new RestSharp.RestRequest(resource);}}
+internal sealed class InstanceHolder1082{internal static RestSharp.RestClient Call(){return new RestSharp.RestClient();}}
+internal sealed class SingletonHolder110{internal static System.Uri Call(string url){return new System.Uri(url);}}
+internal sealed class BaseUrlSetter{internal static void Invoke(RestSharp.RestClient client,System.Uri baseUrl){client.BaseUrl=baseUrl;}}
+internal sealed class InstanceHolder87{internal static RestSharp.IRestResponse c48f3e9887206447fafd5fd13106d1d0c(RestSharp.RestClient client,RestSharp.IRestRequest request){return client.Execute(request);}}
+internal sealed class InstanceHolder272{internal static System.Threading.Tasks.Task<RestSharp.IRestResponse> Invoke(RestSharp.RestClient client,RestSharp.IRestRequest request){return client.ExecuteTaskAsync(request);}internal static System.Threading.Tasks.Task<RestSharp.IRestResponse> c48f3e9887206447fafd5fd13106d1d0c(RestSharp.RestClient client,RestSharp.IRestRequest request){return client.ExecuteTaskAsync(request);}}
+internal sealed class ResponseContentReader{internal static string Invoke(RestSharp.IRestResponse response){return response.Content;}internal static string c48f3e9887206447fafd5fd13106d1d0c(RestSharp.IRestResponse response){return response.Content;}}
+internal sealed class ResponseDetailReader{internal static string Invoke(RestSharp.IRestResponse response){return response.StatusDescription;}}
+internal sealed class InstanceHolder105{internal static System.Net.HttpStatusCode Invoke(RestSharp.IRestResponse response){return response.StatusCode;}internal static System.Net.HttpStatusCode c48f3e9887206447fafd5fd13106d1d0c(RestSharp.IRestResponse response){return response.StatusCode;}}
+internal sealed class InstanceHolder352{internal static object Call(RestSharp.JsonObject json,string key){return json[key];}internal static object c47dc36c3ef840496a5f5c268b6bdd157(RestSharp.JsonObject json,string key){return json[key];}}
+internal sealed class InstanceHolder023{internal static string c48f3e9887206447fafd5fd13106d1d0c(Gaffeine.Data.Models.NPData.LoginResult login){return login.Token;}}
+internal sealed class InstanceHolder822{internal static void c48f3e9887206447fafd5fd13106d1d0c(Gaffeine.Data.Models.NPData.LoginResult login,string token){login.Token=token;}}
+internal sealed class c3788089d5aed62ac2ae368869bae6324{internal static string c47dc36c3ef840496a5f5c268b6bdd157(string format,object[] args){return string.Format(format,args);}}
+internal sealed class c499faa824350346b9d34607c93cf1681{internal static string c47dc36c3ef840496a5f5c268b6bdd157(string first,string second,string third,string fourth){return first+second+third+fourth;}}
+internal sealed class SingletonHolder53{internal static string c47dc36c3ef840496a5f5c268b6bdd157(string first,string second,string third){return first+second+third;}}
+internal sealed class c386c4c6b3a8e953ade54f641122ad113{internal static string c48f3e9887206447fafd5fd13106d1d0c(string text){return text.ToLower();}}
+internal sealed class InstanceHolder22{internal static System.Security.Cryptography.HashAlgorithm c47dc36c3ef840496a5f5c268b6bdd157(){return System.Security.Cryptography.SHA256.Create();}}
+internal sealed class DefaultHolder02{internal static byte[] c48f3e9887206447fafd5fd13106d1d0c(System.Security.Cryptography.HashAlgorithm hash,byte[] data){return hash.ComputeHash(data);}}
+internal sealed class SingletonHolder041{internal static string Call(string[] parts){return string.Concat(parts);}}
+internal sealed class InstanceHolder932{internal static string Call(object[] parts){return string.Concat(parts);}}
+internal sealed class MessageConcatenator{internal static string Call(string text,object value){return text+value;}}
+internal sealed class SingletonHolder096{internal static bool Call(string left,string right){return left==right;}}
+internal sealed class DefaultHolder08{internal static System.Collections.Generic.List<Gaffeine.Data.Models.NcStreamer.NCStreamerProvider> Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerSettings settings){return settings.Providers;}}
+internal sealed class ProviderNameReader{internal static string Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerProvider provider){return provider.Name;}}
+internal sealed class DefaultHolder12{internal static string Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerProvider provider){return provider.Code;}}
+internal sealed class InstanceHolder412{internal static System.Collections.Generic.List<Gaffeine.Data.Models.NcStreamer.NCStreamerPrivacy> Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerProvider provider){return provider.Privacies;}}
+internal sealed class SingletonHolder007{internal static string Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerPrivacy privacy){return privacy.Name;}}
+internal sealed class PrivacyValueReader{internal static string Call(Gaffeine.Data.Models.NcStreamer.NCStreamerPrivacy privacy){return privacy.Value;}}
+internal sealed class SettingsSourceReader{internal static string Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerSettings settings){return settings.Source;}}
+internal sealed class SourceListReader{internal static System.Collections.Generic.List<Gaffeine.Data.Models.NcStreamer.NCStreamerSource> Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerSettings settings){return settings.Sources;}}
+internal sealed class SourceNameReader{internal static string Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerSource source){return source.Name;}}
+internal sealed class InstanceHolder83{internal static string Call(Gaffeine.Data.Models.NcStreamer.NCStreamerSource source){return source.Code;}}
 #nullable restore
 }

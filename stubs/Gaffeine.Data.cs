@@ -47,7 +47,31 @@ namespace Gaffeine.Data.Models.NcStreamer
     public class StopStreamingResult { public string RoomId { get; set; } }
     public class NCTVPingResult { public string Status { get; set; } }
     public class NCTVSupportsResult { public List<string> Supports { get; set; } }
-    public class NCStreamerSettings { }
+    public class NCStreamerSettings
+    {
+        public List<NCStreamerProvider> Providers { get; set; }
+        public string Source { get; set; }
+        public List<NCStreamerSource> Sources { get; set; }
+    }
+
+    public class NCStreamerProvider
+    {
+        public string Name { get; set; }
+        public string Code { get; set; }
+        public List<NCStreamerPrivacy> Privacies { get; set; }
+    }
+
+    public class NCStreamerPrivacy
+    {
+        public string Name { get; set; }
+        public string Value { get; set; }
+    }
+
+    public class NCStreamerSource
+    {
+        public string Name { get; set; }
+        public string Code { get; set; }
+    }
 }
 
 namespace Gaffeine.Data.Models.NcStreamer
