@@ -10,8 +10,7 @@ namespace ApiClient
     public sealed class NpClient : IApiClient
     {
         /// <summary>
-        /// All requests share one cookie jar, so cookies set by one reply go out with later
-        /// requests on this client.
+        /// All requests share one CookieJar, the JSON serializer of their bodies.
         /// </summary>
         private readonly IRestExecutor _executor;
         private readonly CookieJar _cookies = new CookieJar();

@@ -102,7 +102,7 @@ namespace ApiClient
 		{ get { return this._Token; } }
 
 		/// <summary>
-		/// Hides the base property without overriding it, but both read the same Result, so they
+		/// Hides the base property without overriding it, but both read the same Content, so they
 		/// always agree.
 		/// </summary>
 		public new bool IsSuccess
