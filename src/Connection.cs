@@ -174,7 +174,7 @@ namespace ApiClient
 
         private static void LogText(int textIndex)
         {
-            if (ClientConfig.IsDebug)
+            if (ClientConfig.Instance.LoggingEnabled)
             {
                 NCLog.Logger.Instance.Info(StringResources.Get(textIndex));
             }
@@ -182,7 +182,7 @@ namespace ApiClient
 
         private static void LogFormat(int textIndex, object value)
         {
-            if (ClientConfig.IsDebug)
+            if (ClientConfig.Instance.LoggingEnabled)
             {
                 NCLog.Logger.Instance.Info(string.Format(StringResources.Get(textIndex), value));
             }
@@ -285,7 +285,7 @@ namespace ApiClient
             }
             // A failed connect is only logged, and only in debug mode. No event is raised, so
             // callers see no disconnect and no message for it.
-            if (ClientConfig.IsDebug)
+            if (ClientConfig.Instance.LoggingEnabled)
             {
                 NCLog.Logger.Instance.Info(StringResources.Get(2522) + e.SocketError.ToString());
             }
@@ -327,7 +327,7 @@ namespace ApiClient
         {
             // Messages of one pooled kind are left out of the debug trace. Every other sent
             // message is logged with its time, text and subject.
-            if (ClientConfig.IsDebug && (int)message.Kind != ConstantPool.GetInt32(740))
+            if (ClientConfig.Instance.LoggingEnabled && (int)message.MessageType != ConstantPool.GetInt32(740))
             {
                 string[] parts = new string[ConstantPool.GetInt32(744)];
                 parts[ConstantPool.GetInt32(748)] = StringResources.Get(2087);
@@ -342,7 +342,7 @@ namespace ApiClient
             // Message kinds above a pooled threshold are compared with a pooled flag. This splits
             // kinds into those that may go out before login and those that need an authenticated
             // session.
-            bool allowedBeforeLogin = ((int)message.Kind > ConstantPool.GetInt32(772) ? 1 : 0) == ConstantPool.GetInt32(776);
+            bool allowedBeforeLogin = ((int)message.MessageType > ConstantPool.GetInt32(772) ? 1 : 0) == ConstantPool.GetInt32(776);
             // A message goes out when the session is authenticated, or when the socket is up and
             // the kind is allowed before login. Anything else is not sent. Instead a derived
             // failure is dispatched locally and OnDisconnected is raised.
@@ -363,13 +363,13 @@ namespace ApiClient
                     e.Completed -= OnSendCompleted;
                     e.Completed += OnSendCompleted;
                     socket.SendAsync(e);
-                    long? id = message.RequestId;
+                    long? id = message.TransactionId;
                     if (id.HasValue)
                     {
                         // The id-to-kind entry is written after SendAsync is started. An id that
                         // is reused overwrites the earlier entry instead of adding a duplicate.
                         // Messages without an id, such as the status line, are not recorded.
-                        reqCollection[id.Value] = message.Kind;
+                        reqCollection[id.Value] = message.MessageType;
                     }
                 }
             }
@@ -377,7 +377,7 @@ namespace ApiClient
             {
                 // The failure keeps the original kind, so the dispatcher routes it to the same
                 // handler a server reply of that kind would reach.
-                ProtocolMessage failed = ProtocolMessage.Derive(message, ConstantPool.GetInt32(784), StringResources.Get(2157), message.Kind);
+                ProtocolMessage failed = ProtocolMessage.Derive(message, ConstantPool.GetInt32(784), StringResources.Get(2157), message.MessageType);
                 RaiseDisconnected();
                 DispatchMessage(failed);
             }
@@ -507,8 +507,8 @@ namespace ApiClient
             }
             // The username is lowercased once here. The same lowercased name feeds the password
             // hash and both native key calls in OnKeyData, so they must stay consistent.
-            srpState.Username = account.ToLower();
-            byte[] nameBytes = Encoding.ASCII.GetBytes(srpState.Username);
+            srpState.LowerLoginName = account.ToLower();
+            byte[] nameBytes = Encoding.ASCII.GetBytes(srpState.LowerLoginName);
             byte[] passwordBytes = Encoding.ASCII.GetBytes(password);
             try
             {
@@ -526,7 +526,7 @@ namespace ApiClient
             // AuthConnectByAccount is called again.
             password = "";
             Array.Clear(passwordBytes, ConstantPool.GetInt32(1008), passwordBytes.Length);
-            string data = TextFormatter.WrapText(srpState.Username);
+            string data = TextFormatter.WrapText(srpState.LowerLoginName);
             SendRequest(1091, 2833, data, ConstantPool.GetInt32(1012));
         }
 
@@ -616,7 +616,7 @@ namespace ApiClient
 
         private void DispatchMessage(ProtocolMessage message)
         {
-            CodeKind kind = message.Kind;
+            CodeKind kind = message.MessageType;
             // Kinds up to the pooled bound are matched as offsets from a base kind. Offsets 0 to 7
             // map to the handshake and reply handlers, in that fixed order. Offset 8 and the kind
             // checked just above are dropped silently.
@@ -727,9 +727,9 @@ namespace ApiClient
                 {
                     // All three server values must be valid Base64. A bad one throws from
                     // Convert.FromBase64String before SendClientHello runs.
-                    serverKey = Convert.FromBase64String(response.PublicKey);
-                    serverNonce = Convert.FromBase64String(response.Nonce);
-                    serverSignature = Convert.FromBase64String(response.Signature);
+                    serverKey = Convert.FromBase64String(response.ServerPublicKey);
+                    serverNonce = Convert.FromBase64String(response.ServerRand);
+                    serverSignature = Convert.FromBase64String(response.ServerSignature);
                     SendClientHello();
                 }
             }
@@ -749,10 +749,10 @@ namespace ApiClient
                     // When a second factor is required, the result is left pending and the method
                     // returns before IsAuthenticated is set. The session stays unauthenticated
                     // until the factor is verified.
-                    if (user.SecondaryAuthType != SecondaryAuthType.None)
+                    if (user.AuthType != SecondaryAuthType.None)
                     {
                         ValidateResult pending = new ValidateResult();
-                        pending.SecondaryAuthType = user.SecondaryAuthType;
+                        pending.SecondaryAuthType = user.AuthType;
                         pending.Status = (ValidateResultStatus)ConstantPool.GetInt32(588);
                         pending.MessageType = (ValidateMessageType)ConstantPool.GetInt32(592);
                         pending.Error = new ErrorResult();
@@ -840,33 +840,33 @@ namespace ApiClient
             {
                 using (KeyDataResponse response = KeyDataResponse.FromXml(message.Subject))
                 {
-                    srpState.ServerPublicKey = Convert.FromBase64String(response.ServerPublicKey);
+                    srpState.KeyDatasB = Convert.FromBase64String(response.KeyData);
                     // The native return codes here are only logged, not checked. Each step
                     // continues whatever value it reports.
-                    int randomResult = NativeEncryptHelper.CreateRandomKey(srpState.PrivateKey, (uint)srpState.PrivateKey.Length);
+                    int randomResult = NativeEncryptHelper.CreateRandomKey(srpState.RandomKey, (uint)srpState.RandomKey.Length);
                     LogFormat(1516, randomResult);
 
-                    byte[] nameBytes = Encoding.UTF8.GetBytes(srpState.Username);
+                    byte[] nameBytes = Encoding.UTF8.GetBytes(srpState.LowerLoginName);
                     int sessionResult = NativeEncryptHelper.CreateSessionKey(srpState.SessionKey, nameBytes, srpState.PasswordHash,
-                        srpState.PrivateKey, (uint)srpState.PrivateKey.Length,
-                        srpState.ServerPublicKey, (uint)srpState.ServerPublicKey.Length);
+                        srpState.RandomKey, (uint)srpState.RandomKey.Length,
+                        srpState.KeyDatasB, (uint)srpState.KeyDatasB.Length);
                     LogFormat(1571, sessionResult);
 
                     byte[] clientKey = new byte[ConstantPool.GetInt32(632)];
                     uint[] keyLength = new uint[ConstantPool.GetInt32(636)];
-                    nameBytes = Encoding.UTF8.GetBytes(srpState.Username);
+                    nameBytes = Encoding.UTF8.GetBytes(srpState.LowerLoginName);
                     int clientResult = NativeEncryptHelper.CreateClientKey(clientKey, keyLength, nameBytes, srpState.PasswordHash,
-                        srpState.PrivateKey, (uint)srpState.PrivateKey.Length,
-                        srpState.ServerPublicKey, (uint)srpState.ServerPublicKey.Length,
+                        srpState.RandomKey, (uint)srpState.RandomKey.Length,
+                        srpState.KeyDatasB, (uint)srpState.KeyDatasB.Length,
                         srpState.SessionKey);
                     LogFormat(1628, clientResult);
 
                     // The native call reports the real proof length in keyLength. Only that many
                     // bytes of the larger buffer form the proof that is sent.
                     uint length = keyLength[ConstantPool.GetInt32(640)];
-                    srpState.ClientProof = new byte[(int)length];
-                    Array.Copy(clientKey, ConstantPool.GetInt32(644), srpState.ClientProof, ConstantPool.GetInt32(648), length);
-                    string proof = Convert.ToBase64String(srpState.ClientProof);
+                    srpState.ClientKey = new byte[(int)length];
+                    Array.Copy(clientKey, ConstantPool.GetInt32(644), srpState.ClientKey, ConstantPool.GetInt32(648), length);
+                    string proof = Convert.ToBase64String(srpState.ClientKey);
                     SendClientProof(Guid.NewGuid().ToString(), proof);
                 }
             }
@@ -884,12 +884,12 @@ namespace ApiClient
             {
                 using (PublicKeyResponse response = PublicKeyResponse.FromXml(message.Subject))
                 {
-                    srpState.ServerProof = Convert.FromBase64String(response.ServerProof);
+                    srpState.ServerKey = Convert.FromBase64String(response.KeyData);
                     int verifyResult = NativeEncryptHelper.VerifyServerKeyData(
-                        srpState.ServerProof, (uint)srpState.ServerProof.Length,
-                        srpState.ClientProof, (uint)srpState.ClientProof.Length,
+                        srpState.ServerKey, (uint)srpState.ServerKey.Length,
+                        srpState.ClientKey, (uint)srpState.ClientKey.Length,
                         srpState.SessionKey, (uint)srpState.SessionKey.Length,
-                        srpState.PrivateKey, (uint)srpState.PrivateKey.Length);
+                        srpState.RandomKey, (uint)srpState.RandomKey.Length);
                     if (verifyResult == 0)
                     {
                         // The session key is copied into both directions before srpState.Clear.
@@ -904,7 +904,7 @@ namespace ApiClient
                     // Clearing happens on both outcomes, so a failed proof leaves no SRP material
                     // behind. A new password login needs a fresh srpState, which
                     // StartPasswordLogin creates.
-                    srpState.Clear();
+                    srpState.Dispose();
                     if (verifyResult == 0)
                     {
                         CompleteHandshake();
@@ -944,7 +944,7 @@ namespace ApiClient
         {
             using (KickNotice notice = KickNotice.FromXml(message.Subject))
             {
-                RaiseKicked(notice.Status);
+                RaiseKicked(notice.KickReason);
             }
         }
 
@@ -958,7 +958,7 @@ namespace ApiClient
                     // On failure the raw message is also raised to subscribers, while success is
                     // only stored.
                     SecondaryReplyResponse reply = new SecondaryReplyResponse((ResultKind)ConstantPool.GetInt32(684));
-                    reply.Response = response;
+                    reply.Reply = response;
                     SendIpAuthCodeResult = reply;
                 }
             }
@@ -981,7 +981,7 @@ namespace ApiClient
                 using (StatusResponse response = StatusResponse.FromXml(message.Subject))
                 {
                     TertiaryReplyResponse reply = new TertiaryReplyResponse((ResultKind)ConstantPool.GetInt32(696));
-                    reply.Response = response;
+                    reply.Reply = response;
                     VerifySecondaryAuthResult = reply;
                 }
             }
@@ -1004,7 +1004,7 @@ namespace ApiClient
                 using (StatusResponse response = StatusResponse.FromXml(message.Subject))
                 {
                     PrimaryReplyResponse reply = new PrimaryReplyResponse((ResultKind)ConstantPool.GetInt32(708));
-                    reply.Response = response;
+                    reply.Reply = response;
                     AddIpResult = reply;
                 }
             }
@@ -1026,7 +1026,7 @@ namespace ApiClient
             {
                 using (AuthTokenResponse response = AuthTokenResponse.FromXml(message.Subject))
                 {
-                    authToken = response.Token;
+                    authToken = response.AuthnToken;
                 }
             }
             else
