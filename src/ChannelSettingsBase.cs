@@ -11,8 +11,8 @@ namespace ApiClient
         /// </summary>
         public ChannelSettingsBase()
         {
-            ChannelPingTimeIntervalSeconds = ConstantPool.Get(268);
-            ChannelPingTimeoutSeconds = ConstantPool.Get(276);
+            ChannelPingTimeIntervalSeconds = ConstantPool.GetDouble(268);
+            ChannelPingTimeoutSeconds = ConstantPool.GetDouble(276);
         }
         private double pingTimeIntervalSeconds;
         /// <summary>

@@ -20,9 +20,9 @@ namespace ApiClient
             // Each value is converted through its string form and then scaled by a constant, so
             // the stored seconds are the configured number times that factor.
             if (data.Keys.Contains(StringResources.GetString(893)))
-                ChannelPingTimeIntervalSeconds = Convert.ToSingle(data[StringResources.GetString(893)].ToString()) * ConstantPool.Get(284);
+                ChannelPingTimeIntervalSeconds = Convert.ToSingle(data[StringResources.GetString(893)].ToString()) * ConstantPool.GetDouble(284);
             if (data.Keys.Contains(StringResources.GetString(946)))
-                ChannelPingTimeoutSeconds = Convert.ToSingle(data[StringResources.GetString(946)].ToString()) * ConstantPool.Get(292);
+                ChannelPingTimeoutSeconds = Convert.ToSingle(data[StringResources.GetString(946)].ToString()) * ConstantPool.GetDouble(292);
         }
     }
 }
