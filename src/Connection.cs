@@ -291,6 +291,33 @@ namespace ApiClient
             }
         }
 
+        /// <summary>
+        /// Decrypts what arrived when encryption is on, dispatches each whole frame and posts the
+        /// next receive. A closed or failed socket ends the loop and raises OnDisconnected.
+        /// </summary>
+        private void OnReceiveCompleted(object sender, SocketAsyncEventArgs e)
+        {
+            if (e.SocketError != SocketError.Success || e.BytesTransferred == 0)
+            {
+                RaiseDisconnected();
+                return;
+            }
+            byte[] data = new byte[e.BytesTransferred];
+            Array.Copy(e.Buffer, e.Offset, data, 0, data.Length);
+            if (encryptionEnabled)
+            {
+                data = incomingCipher.Encrypt(data);
+            }
+            foreach (string frame in textChunker.Append(data))
+            {
+                DispatchMessage(ProtocolMessage.CreateFromCache(frame, reqCollection));
+            }
+            if (!socket.ReceiveAsync(e))
+            {
+                OnReceiveCompleted(sender, e);
+            }
+        }
+
         private void OnHeartbeatElapsed(object sender, ElapsedEventArgs e)
         {
             // The timer stops itself once the socket is gone, so heartbeats never queue onto a
@@ -681,20 +708,17 @@ namespace ApiClient
             RaiseMessage(failure);
         }
 
-        private static ErrorResult CreateError(ResponseBase response)
+        private static ErrorResult CreateError(ServiceErrorResponse response)
         {
-            // response.Detail is read without a null check, so every response passed in must carry
-            // a Detail element.
+            // The error reply carries a code and a text, and its location fields; the detail
+            // repeats the code and text with the module that failed as its reason.
             ErrorResult error = new ErrorResult();
-            error.Code = response.Code;
-            error.Message = response.Message;
-            error.Title = response.Title;
-            error.Url = response.Url;
-            error.Category = response.Category;
+            error.Code = response.ErrorCode;
+            error.Message = response.ErrorText;
             ErrorResultDetail detail = new ErrorResultDetail();
-            detail.Code = response.Detail.Code;
-            detail.Message = response.Detail.Message;
-            detail.Reason = response.Detail.Reason;
+            detail.Code = response.ErrorCode;
+            detail.Message = response.ErrorText;
+            detail.Reason = response.Module.ToString();
             error.Detail = detail;
             return error;
         }
@@ -779,38 +803,35 @@ namespace ApiClient
 
                     Gaffeine.Data.Models.NPData.LoginResult login = new Gaffeine.Data.Models.NPData.LoginResult();
                     // An empty normalizedName falls back to the name the server returned.
-                    login.AccountName = string.IsNullOrEmpty(normalizedName) ? user.AccountName : normalizedName;
+                    login.AccountName = string.IsNullOrEmpty(normalizedName) ? user.LoginName : normalizedName;
                     login.SessionKey = string.Empty;
                     login.Token = string.Empty;
                     login.ExpireTime = DateTime.MaxValue;
                     login.LoginIp = string.Empty;
-                    login.UserId = user.UserId;
-                    login.NickName = user.NickName;
-                    login.UserKey = user.UserKey;
-                    int status = user.Status;
-                    login.Status = status.ToString();
-                    status = user.Status;
-                    login.StatusCode = status.ToString();
-                    login.Country = user.Country;
+                    login.UserId = user.GameAccountId;
+                    login.NickName = user.UserName;
+                    login.UserKey = user.Session;
+                    login.Status = user.Status;
+                    login.StatusCode = user.Status;
+                    login.Country = user.LocationId;
                     login.Message = string.Empty;
 
                     ExternalAccount external;
-                    if (user.External != null)
+                    if (user.ExternalAccount != null)
                     {
                         external = new ExternalAccount();
-                        external.Type = user.External.Type;
-                        external.Id = user.External.Id;
-                        external.Name = user.External.Name;
-                        external.Key = user.External.Key;
-                        external.Token = user.External.Token;
-                        external.Extra = user.External.Extra;
+                        external.Type = user.ExternalAccount.AuthProviderCode;
+                        external.Id = user.ExternalAccount.ExternalAccountKey;
+                        external.Name = user.ExternalAccount.ExternalAccountName;
+                        external.Key = user.ExternalAccount.ExternalUserAppKey;
+                        external.Extra = user.ExternalAccount.ExternalAccountData;
                     }
                     else
                     {
                         external = AccountHolder131.LinkedAccount;
                     }
                     login.ExternalAccount = external;
-                    login.Region = user.Region.ToString();
+                    login.Region = user.UserCenter.ToString();
 
                     result.LoginResult = login;
                     LoginResult = result;
@@ -827,7 +848,7 @@ namespace ApiClient
             using (BanResponse ban = BanResponse.FromXml(message.Subject))
             {
                 ErrorResult error = CreateError(ban);
-                error.BanExpire = ban.BanExpire;
+                error.BanExpire = ban.Ban?.Expire;
                 LoginResult = CreateFailedResult(error, 608, 612);
             }
             IsAuthenticated = ConstantPool.GetInt32(616) != 0;

@@ -74,10 +74,33 @@ namespace ApiClient
 {
 #nullable disable
 /// <summary>
-/// Builds the bodies of the connection's requests. FormatIndexed is the body of a message derived
-/// from another one: an error element with the given code and text.
+/// Builds the bodies of the connection's requests: a Request element holding the request's values.
+/// FormatIndexed is the body of a message derived from another one: an error element with the given
+/// code and text. BuildEncryptedPayload sends the client nonce in clear and the device, account and
+/// user agent encrypted with a stream cipher keyed by both nonces.
 /// </summary>
-internal sealed class TextFormatter{internal static string FormatIndexed(int index,string text){return new System.Xml.Linq.XElement("Error",new System.Xml.Linq.XAttribute("code",index),text).ToString(System.Xml.Linq.SaveOptions.DisableFormatting);}}
+internal sealed class TextFormatter{internal static string FormatIndexed(int index,string text){return new System.Xml.Linq.XElement("Error",new System.Xml.Linq.XAttribute("code",index),text).ToString(System.Xml.Linq.SaveOptions.DisableFormatting);}
+private static string Request(params object[] content){return new System.Xml.Linq.XElement("Request",content).ToString(System.Xml.Linq.SaveOptions.DisableFormatting);}
+private static System.Xml.Linq.XElement Value(string name,object value){return new System.Xml.Linq.XElement(name,value);}
+internal static string GetEmptyValue(){return Request();}
+internal static string GetBlankText(){return Request();}
+internal static string DefaultValue(){return Request();}
+internal static string NullText(){return Request();}
+internal static string FormatQuoted(string text){return Request(Value("Text",text));}
+internal static string FormatAuthMethod(Gaffeine.Data.Enums.SecondaryAuthType type,string code){return Request(Value("AuthType",type),Value("Code",code));}
+internal static string FormatStatusLine(int connectionType,int address,int product,int process,string platform,int clientVersion,int build){return Request(Value("ConnType",connectionType),Value("Address",address),Value("ProductType",product),Value("AppIndex",process),Value("Platform",platform),Value("ClientVersion",clientVersion),Value("Build",build));}
+internal static string ToBase64Tag(byte[] data){return Request(Value("KeyData",System.Convert.ToBase64String(data)));}
+internal static string WrapText(string loginName){return Request(Value("LoginName",loginName));}
+internal static string FormatPair(string id,string proof){return Request(Value("Id",id),Value("KeyData",proof));}
+internal static string BuildEncryptedPayload(byte[] clientNonce,byte[] serverNonce,string deviceId,string account,string userAgent){byte[] identity=System.Text.Encoding.UTF8.GetBytes(Request(Value("DeviceId",deviceId),Value("Account",account),Value("UserAgent",userAgent)));byte[] key=new byte[serverNonce.Length+clientNonce.Length];serverNonce.CopyTo(key,0);clientNonce.CopyTo(key,serverNonce.Length);return Request(Value("ClientRand",System.Convert.ToBase64String(clientNonce)),Value("Payload",System.Convert.ToBase64String(new ConnectionInfo(key).Encrypt(identity))));}}
+/// <summary>
+/// The connection's key material: random bytes, and the two session keys of the random key exchange,
+/// each an HMAC-SHA256 under the server key of both client randoms and a label (1, then 2).
+/// </summary>
+internal sealed class CryptoUtil{internal static byte[] GenerateRandomBytes(int count){byte[] data=new byte[count];using(var random=System.Security.Cryptography.RandomNumberGenerator.Create())random.GetBytes(data);return data;}
+internal static void DeriveSessionKeys(byte[] serverKey,byte[] clientRandom,byte[] clientNonce,out byte[] first,out byte[] second){first=Derive(serverKey,clientRandom,clientNonce,1);second=Derive(serverKey,clientRandom,clientNonce,2);}
+private static byte[] Derive(byte[] serverKey,byte[] clientRandom,byte[] clientNonce,byte label){using(var hmac=new System.Security.Cryptography.HMACSHA256(serverKey))return hmac.ComputeHash(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(System.Linq.Enumerable.Concat(clientRandom,clientNonce),new[]{label})));}}
+internal sealed class SystemInfo{internal static string GetPlatform(){return System.Environment.OSVersion.Platform.ToString();}}
 #nullable restore
 }
 namespace ApiClient
