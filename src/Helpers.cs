@@ -19,7 +19,7 @@ internal sealed class InstanceHolder86{internal static void c47dc36c3ef840496a5f
 internal sealed class EnumTryParser{internal static bool InvokeStatic(string text,out int result){return int.TryParse(text,out result);}}
 internal sealed class ErrorMessages{internal static string GetMessage(Gaffeine.Data.Models.NPData.ErrorResult error){return error==null?null:error.Message;}}
 internal sealed class CloudEntry{internal static NCLog.Logger GetInstance(){return NCLog.Logger.Instance;}}
-internal sealed class Logger2{internal static NCLog.Logger Instance{get{return NCLog.Logger.Instance;}}internal static void Invoke(NCLog.Logger logger,string message){logger.Warn(message);}}
+internal sealed class Logger2{internal static NCLog.Logger Instance{get{return NCLog.Logger.Instance;}}internal static void Invoke(NCLog.Logger logger,string message){logger.Warn(message);}internal static void Apply(NCLog.Logger logger,string message){logger.Warn(message);}}
 internal sealed class LogHelper{internal static NCLog.Logger DefaultRepository{get{return NCLog.Logger.Instance;}}internal static void Error(NCLog.Logger repository,string message){repository.Error(message);}}
 /// <summary>
 /// Base64 with the URL alphabet and no padding, as JSON web tokens write it.
@@ -117,7 +117,7 @@ internal sealed class LogWriteProxy{internal static void Invoke(NCLog.Logger log
 internal sealed class InstanceHolder262{internal static NcDeviceNet.DeviceAuthErrorCode Invoke(NcDeviceNet.IDeviceAuthProvider provider){return provider.LastError;}}
 internal sealed class ErrorCodeProxy{internal static int Invoke(Gaffeine.Data.Models.NPData.ErrorResult error){return error.Result;}}
 internal sealed class StatusResultFactory{internal static Gaffeine.Data.Models.NPData.DeviceAuth.DeviceAuthStatusResult Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.DeviceAuthStatusResult();}}
-internal sealed class ExceptionFactory{internal static System.ArgumentNullException Call(string name){return new System.ArgumentNullException(name);}internal static System.ArgumentNullException InvokeStatic(string name){return new System.ArgumentNullException(name);}}
+internal sealed class ExceptionFactory{internal static System.ArgumentNullException Call(string name){return new System.ArgumentNullException(name);}internal static System.ArgumentNullException InvokeStatic(string name){return new System.ArgumentNullException(name);}internal static System.ArgumentException Invoke(string message){return new System.ArgumentException(message);}}
 internal sealed class InstanceHolder043{internal static Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest Call(){return new Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest();}}
 internal sealed class DefaultHolder25{internal static void Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceFinishRequest request,string registrationId){request.RegistrationId=registrationId;}}
 internal sealed class SingletonHolder082{internal static string Invoke(Gaffeine.Data.Models.NPData.DeviceAuth.RegisterDeviceStartResult result){return result.RegistrationId;}}
@@ -260,5 +260,38 @@ internal sealed class SettingsSourceReader{internal static string Invoke(Gaffein
 internal sealed class SourceListReader{internal static System.Collections.Generic.List<Gaffeine.Data.Models.NcStreamer.NCStreamerSource> Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerSettings settings){return settings.Sources;}}
 internal sealed class SourceNameReader{internal static string Invoke(Gaffeine.Data.Models.NcStreamer.NCStreamerSource source){return source.Name;}}
 internal sealed class InstanceHolder83{internal static string Call(Gaffeine.Data.Models.NcStreamer.NCStreamerSource source){return source.Code;}}
+#nullable restore
+}
+namespace ApiClient
+{
+#nullable disable
+/// <summary>
+/// Helpers of ValidationClient: its settings, the clock and the wait of its polling loops, the
+/// reply slots of its Connection, and the fields of the failed result it builds on a timeout.
+/// </summary>
+internal sealed class TickCounter{internal static int Invoke(){return System.Environment.TickCount;}}
+internal sealed class InstanceHolder592{internal static System.Threading.Tasks.Task Invoke(int milliseconds){return System.Threading.Tasks.Task.Delay(milliseconds);}}
+internal sealed class InstanceHolder44{internal static int Invoke(ValidationClient client){return client.Timeout;}}
+internal sealed class SingletonHolder101{internal static string Invoke(ValidationClient client){return client.Host;}}
+internal sealed class SingletonHolder066{internal static int Invoke(ValidationClient client){return client.Port;}}
+internal sealed class InstanceHolder010{internal static string Invoke(ValidationClient client){return client.AppId;}}
+internal sealed class SingletonHolder40{internal static string Invoke(ValidationClient client){return client.ProgramId;}}
+internal sealed class InstanceHolder1110{internal static int Invoke(string text){return System.Convert.ToInt32(text);}}
+internal sealed class InstanceHolder045{internal static void Apply(FailureHandler handler,object sender,StatusKind reason){handler(sender,reason);}}
+internal sealed class InstanceHolder32{internal static void Apply(Connection connection){connection.Dispose();}}
+internal sealed class ResultReader{internal static Gaffeine.Data.ValidateResult Apply(Connection connection){return connection.LoginResult;}}
+internal sealed class DualInstanceHolder02{internal static void Apply(Connection connection,Gaffeine.Data.ValidateResult result){connection.LoginResult=result;}}
+internal sealed class DefaultHolder35{internal static SecondaryReplyResponse Apply(Connection connection){return connection.SendIpAuthCodeResult;}}
+internal sealed class InstanceHolder50{internal static void Apply(Connection connection,SecondaryReplyResponse reply){connection.SendIpAuthCodeResult=reply;}}
+internal sealed class SingletonHolder028{internal static TertiaryReplyResponse Apply(Connection connection){return connection.VerifySecondaryAuthResult;}}
+internal sealed class InstanceHolder1012{internal static void Apply(Connection connection,TertiaryReplyResponse reply){connection.VerifySecondaryAuthResult=reply;}}
+internal sealed class InstanceHolder1013{internal static PrimaryReplyResponse Apply(Connection connection){return connection.AddIpResult;}}
+internal sealed class InstanceHolder107{internal static void Apply(Connection connection,PrimaryReplyResponse reply){connection.AddIpResult=reply;}}
+internal sealed class InstanceHolder91{internal static void Apply(Gaffeine.Data.ValidateResult result,Gaffeine.Data.ValidateResultStatus status){result.Status=status;}}
+internal sealed class SingletonHolder037{internal static void Apply(Gaffeine.Data.ValidateResult result,Gaffeine.Data.ValidateMessageType type){result.MessageType=type;}}
+internal sealed class InstanceHolder0810{internal static Gaffeine.Data.Models.NPData.ErrorResult Invoke(){return new Gaffeine.Data.Models.NPData.ErrorResult();}}
+internal sealed class InstanceHolder672{internal static void Apply(Gaffeine.Data.Models.NPData.ErrorResult error,string message){error.Message=message;}}
+internal sealed class ErrorSetter{internal static void Apply(Gaffeine.Data.ValidateResult result,Gaffeine.Data.Models.NPData.ErrorResult error){result.Error=error;}}
+internal sealed class InstanceHolder095{internal static void Apply(Gaffeine.Data.ValidateResult result,Gaffeine.Data.Models.NPData.LoginResult login){result.LoginResult=login;}}
 #nullable restore
 }

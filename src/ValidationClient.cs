@@ -26,7 +26,7 @@ namespace ApiClient {
         public bool IsConnected {
             get {
                 if (connection != null) {
-                    return connection.IsConnected;
+                    return connection.IsConnect;
                 }
                 return ConstantPool.GetInt(6460) != 0;
             }
@@ -81,12 +81,19 @@ namespace ApiClient {
         }
 
         /// <summary>
+        /// Sends the logout request on the live connection; ReleaseConnection then closes it.
+        /// </summary>
+        private void Disconnect() {
+            connection.Logout();
+        }
+
+        /// <summary>
         /// Unhooks OnConnectionFailed before releasing, so a released connection can no longer
         /// raise Failed on this client.
         /// </summary>
         private void ReleaseConnection() {
             if (connection != null) {
-                connection.Failed -= OnConnectionFailed;
+                connection.OnKicked -= OnConnectionFailed;
                 InstanceHolder32.Apply(connection);
                 connection = ErrorHandlerHolder.Handler;
             }
@@ -110,8 +117,8 @@ namespace ApiClient {
             );
             // Subscribed before Login so a failure raised during login still reaches this client's
             // Failed event.
-            this.connection.Failed += OnConnectionFailed;
-            this.connection.Login(
+            this.connection.OnKicked += OnConnectionFailed;
+            this.connection.AuthConnectByAccount(
                 InstanceHolder010.Invoke(this), 
                 InstanceHolder1110.Invoke(
                     SingletonHolder40.Invoke(this)
@@ -137,7 +144,7 @@ namespace ApiClient {
             // have to null-check the returned task value.
             if (timedOut) {
                 var
-                    fail = ResultFactory.Invoke();
+                    fail = new ValidateResult();
                 InstanceHolder91.Apply(fail, (ValidateResultStatus)ConstantPool.GetInt(7464));
                 SingletonHolder037.Apply(fail, (ValidateMessageType)ConstantPool.GetInt(7468));
                 var fail1 = fail;
@@ -165,8 +172,8 @@ namespace ApiClient {
                 SingletonHolder101.Invoke(this), 
                 SingletonHolder066.Invoke(this)
             );
-            this.connection.Failed += OnConnectionFailed;
-            this.connection.LoginWithMode(
+            this.connection.OnKicked += OnConnectionFailed;
+            this.connection.AuthConnect(
                 InstanceHolder010.Invoke(this), 
                 InstanceHolder1110.Invoke(
                     SingletonHolder40.Invoke(this)
@@ -186,7 +193,7 @@ namespace ApiClient {
             }
             if (timedOut) {
                 var
-                    fail = ResultFactory.Invoke();
+                    fail = new ValidateResult();
                 InstanceHolder91.Apply(fail, (ValidateResultStatus)ConstantPool.GetInt(7500));
                 SingletonHolder037.Apply(fail, (ValidateMessageType)ConstantPool.GetInt(7504));
                 var fail1 = fail;
@@ -213,7 +220,7 @@ namespace ApiClient {
             }
             // Uses connection directly, so ValidateCredentials or ValidateWithMode must have run
             // first or this dereferences a null connection.
-            if (!connection.IsConnected) {
+            if (!connection.IsConnect) {
                 Logger2.Apply(InstanceHolder78.Invoke(), StringResources.Get(16645));
                 return string.Empty;
             }
@@ -223,10 +230,10 @@ namespace ApiClient {
                 timedOut = ConstantPool.GetInt(7516) != 0;
             var
                 nonce = StringHolder.Text;
-            connection.Send(g);
+            connection.SendText(g);
             while (true) {
                 await InstanceHolder592.Invoke(ConstantPool.GetInt(7520));
-                nonce = connection.ReadResponse();
+                nonce = connection.TakeAuthToken();
                 // A reply that fails the same check as the request counts as not yet arrived;
                 // polling continues until the timeout.
                 if (InstanceHolder1162.Invoke(nonce)) {
@@ -249,7 +256,7 @@ namespace ApiClient {
         /// not the send.
         /// </summary>
         public async Task < SecondaryReplyResponse > WaitForNotification() {
-            this.connection.RequestNotification();
+            this.connection.GetIpAuthCode();
             var
                 startTime = TickCounter.Invoke();
             var
@@ -278,7 +285,7 @@ namespace ApiClient {
         /// it, or build a timeout response.
         /// </summary>
         public async Task < TertiaryReplyResponse > SendSecondaryAuth(Gaffeine.Data.Enums.SecondaryAuthType g, string h) {
-            this.connection.SendSecondaryAuth(g, h);
+            this.connection.VerifySecondaryAuth(g, h);
             var
                 startTime = TickCounter.Invoke();
             var
@@ -303,7 +310,7 @@ namespace ApiClient {
         /// cleared after reading.
         /// </summary>
         public async Task < PrimaryReplyResponse > Ping() {
-            this.connection.SendPing();
+            this.connection.RequestAddIp();
             var
                 startTime = TickCounter.Invoke();
             var
@@ -329,7 +336,7 @@ namespace ApiClient {
         /// </summary>
         public async Task < ValidateResult > ValidateSession() {
             DualInstanceHolder02.Apply(this.connection, ValidationHolder72.LastValidation);
-            this.connection.RequestValidation();
+            this.connection.SendReady();
             var
                 startTime = TickCounter.Invoke();
             var
@@ -346,7 +353,7 @@ namespace ApiClient {
             }
             if (timedOut) {
                 var
-                    fail = ResultFactory.Invoke();
+                    fail = new ValidateResult();
                 InstanceHolder91.Apply(fail, (ValidateResultStatus)ConstantPool.GetInt(7636));
                 SingletonHolder037.Apply(fail, (ValidateMessageType)ConstantPool.GetInt(7640));
                 var fail1 = fail;
