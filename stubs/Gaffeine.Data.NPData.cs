@@ -22,9 +22,6 @@ namespace Gaffeine.Data.Models.NPData
         public int Result { get; set; }
         public int Code { get; set; }
         public string Message { get; set; }
-        public string Title { get; set; }
-        public string Url { get; set; }
-        public string Category { get; set; }
         public ErrorResultDetail Detail { get; set; }
         public DateTime? BanExpire { get; set; }
     }
@@ -51,7 +48,6 @@ namespace Gaffeine.Data.Models.NPData
         public string Id { get; set; }
         public string Name { get; set; }
         public string Key { get; set; }
-        public string Token { get; set; }
         public string Extra { get; set; }
     }
 
